@@ -30,6 +30,7 @@ public sealed class ReleaseInfo
     public int Protocol { get; set; } = 2;
 
     /// <summary>Every file belonging to this manifest, keyed case-insensitively.</summary>
+    [JsonObjectCreationHandling(JsonObjectCreationHandling.Populate)]
     public Dictionary<string, ReleaseFile> Files { get; set; } = new(StringComparer.OrdinalIgnoreCase);
 }
 
